@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks an object that attackers can damage.
+/// </summary>
+public class CustomDamager : MonoBehaviour
+{
+}

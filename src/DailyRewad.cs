@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DailyRewad : MonoBehaviour
+{
+    public static bool isRewarBoxActive;
+}

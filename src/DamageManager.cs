@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DamageManager : MonoBehaviour
+{
+    public int hp;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OnEnableAndDisableCutScene : MonoBehaviour
+{
+    public static bool IsFirst;
+    public static bool IsCompanionFirst;
+}
