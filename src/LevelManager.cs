@@ -132,6 +132,10 @@ public class LevelManager : MonoBehaviour
         zoomButton.gameObject.SetActive(true);
 		reloadButton.gameObject.SetActive(true);
 		ActivateLevel();
+		// A timed level counts down once a second; OnLevelStatus cancels it.
+		isTimerEnabled = Levels[activeLevel].isTimeBased;
+		if (isTimerEnabled)
+			InvokeRepeating("GameTimer", 1f, 1f);
 		for (int i = 0; i < Game_Elements.InputPanal.Length; i++)
 			Game_Elements.InputPanal[i].SetActive(true);
 	}
@@ -257,6 +261,7 @@ public class LevelManager : MonoBehaviour
 				Game_Elements.LevelFailedGoldText.GetComponent<Text> ().text = 0.ToString();
 				Game_Elements.LevelFailedMoneyText.GetComponent<Text> ().text = PlayerPrefManager.GetEarnMoney().ToString();				
 			}
+			Invoke("EnableSecondLevalFailedPanal", 2f);
 		} 
 		else 
 		{
@@ -311,6 +316,7 @@ public class LevelManager : MonoBehaviour
 				Game_Elements.LevelCompleteGoldText.GetComponent<Text> ().text = Levels[activeLevel].gold.ToString();
 				Game_Elements.LevelCompleteMoneyText.GetComponent<Text> ().text = PlayerPrefManager.GetEarnMoney ().ToString ();
 			}
+			Invoke("EnableSecondCompletePanal", 2f);
 		}		
 	}
 	private void EnableSecondLevalFailedPanal()

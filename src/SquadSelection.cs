@@ -23,7 +23,7 @@ public class SquadSelection : MonoBehaviour
 
 
     //cameraObject
-    public static int companionNo;
+    public static int companionNo = 1;
     public int activeObjectIdx = 0;
     public Vector3 cameraOffset;
     public GameObject leftButton, RightButton;

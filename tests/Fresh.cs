@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine and PlayerPrefs are static: tests run one at a time.
@@ -16,11 +17,42 @@ public abstract class Fresh
 
     protected Fresh()
     {
+        SceneManager.sceneLoaded -= Scenes.Load;
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         Engine.BuildScenes = Scenes.BuildOrder;
         GameManager.Instance.SessionStatus = 0;
         GameManager.Instance.GameStatus = null;
         GameManager.Instance.IsGameStart = false;
+    }
+
+    protected const float OneFrame = Engine.FrameTime;
+
+    /// <summary>
+    /// Starts the player as the example does: build scene 0, the splash, which loads the menu.
+    /// </summary>
+    protected static MainMenu Launch()
+    {
+        SceneManager.sceneLoaded -= Scenes.Load;
+        SceneManager.sceneLoaded += Scenes.Load;
+        SceneManager.LoadScene(0);
+        Engine.Run(0.1f);
+        return MainMenu.instence;
+    }
+
+    protected static string Printed(Action act)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            act();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 }
