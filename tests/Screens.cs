@@ -77,7 +77,7 @@ public static class Screens
     /// A level scene: two levels of one objective each, the sounds, the mission complete sequence
     /// and the player's zoom.
     /// </summary>
-    public static LevelManager Level()
+    public static LevelManager Level(System.Action<LevelManager> setup = null)
     {
         Common();
         var sfx = new SFX_Objects();
@@ -112,6 +112,7 @@ public static class Screens
                 LevelObject = Inactive("Level" + i), Player = Inactive("Player" + i), Objective = 1, gold = i, Money = 50 * i,
             }).ToArray();
             m.zoom_Max_Value = 4;
+            setup?.Invoke(m);
         });
     }
 
