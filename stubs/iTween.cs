@@ -92,7 +92,7 @@ public class iTween : MonoBehaviour
         Value = Vector3.Lerp(from, to, Ease(backward ? 1 - t : t));
         if (t < 1) return;
         string loop = args["looptype"]?.ToString().ToLowerInvariant();
-        elapsed = 0;
+        elapsed = Math.Max(0, elapsed - time);
         if (loop == "pingpong") backward = !backward;
         if (loop != null) return;
         Destroy(this);

@@ -45,7 +45,8 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = 0; i < seconds / FrameTime; i++) Frame(FrameTime);
+            int frames = (int)System.Math.Ceiling(seconds / FrameTime - 0.001f);
+            for (int i = 0; i < frames; i++) Frame(FrameTime);
         }
 
         public static void Reset()
