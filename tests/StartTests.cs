@@ -91,7 +91,9 @@ public class StartTests : Fresh
             menu.MoreFunBtn();
             menu.RateUsBtn();
             dialog.OnAdsButtonClick();
-            Screens.LevelSelect().PrivacyPolicyBtn();
+            var levels = Screens.LevelSelect();
+            levels.PrivacyPolicyBtn();
+            levels.GameQuit();
             Screens.GunShop().PrivacyPolicyBtn();
             Screens.Shop().PrivacyPolicyBtn();
             menu.Exit();
@@ -103,7 +105,7 @@ public class StartTests : Fresh
         Assert.Contains("OpenURL: https://ads.example/game", output);
         Assert.Contains("OpenURL: https://gamestudio.example/privacy-policy", output);
         Assert.Contains("OpenURL: https://studio-two.example/privacy-policy", output);
-        Assert.Contains("Application.Quit", output);
+        Assert.Equal(2, output.Split("Application.Quit").Length - 1);
         Engine.Reset();
         Assert.Equal(4, PlayerPrefManager.GetGold());
     }
