@@ -29,6 +29,11 @@ public abstract class Fresh
     protected const float OneFrame = Engine.FrameTime;
 
     /// <summary>
+    /// The saved gold and money.
+    /// </summary>
+    protected static (int, int) Purse => (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney());
+
+    /// <summary>
     /// Starts the player as the example does: build scene 0, the splash, which loads the menu.
     /// </summary>
     protected static MainMenu Launch()

@@ -63,9 +63,9 @@ public class LevelSelectTests : Fresh
 
         Assert.Equal("001", SkullFlags);
         Assert.True(select.ThirdReward.Check.gameObject.activeSelf);
-        Assert.Equal((2, 500), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((2, 500), Purse);
         Open();
-        Assert.Equal((2, 500), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((2, 500), Purse);
     }
 
     [Fact]
@@ -74,7 +74,7 @@ public class LevelSelectTests : Fresh
         PlayerPrefManager.SetSkullCounting(9, "0");
 
         Assert.Equal(new[] { "010", "011", "011" }, Enumerable.Range(0, 3).Select(_ => { Open(); return SkullFlags; }));
-        Assert.Equal((4, 1000), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((4, 1000), Purse);
     }
 
     [Fact]

@@ -16,8 +16,6 @@ public class LevelTests : Fresh
 
     static string Label(GameObject text) => text.GetComponent<Text>().text;
 
-    static (int, int) Purse => (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney());
-
     [Fact]
     public void LevelStartsOnStartLevelOutsideASession()
     {

@@ -69,7 +69,7 @@ public class MenuTests : Fresh
         daily.Claim1Gold();
         daily.Claim2Gold();
         daily.Clam1Fuel();
-        Assert.Equal((6, 1500), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((6, 1500), Purse);
     }
 
     [Fact]
@@ -82,7 +82,7 @@ public class MenuTests : Fresh
         menu.RewardedBtnClick();
         menu.FreeSpin();
         menu.WheelSpin();
-        Assert.Equal((15, 3000), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((15, 3000), Purse);
         Assert.True(menu.spinbtn.GetComponent<Button>().interactable);
         Assert.True(menu.panalSpin.activeSelf);
     }
@@ -92,7 +92,7 @@ public class MenuTests : Fresh
     {
         Launch().RewardedBtnClick();
 
-        Assert.Equal((0, 0), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((0, 0), Purse);
     }
 
     [Fact]
@@ -118,7 +118,7 @@ public class MenuTests : Fresh
         menu.OnClaimPrizeDailyRewards(2);
         Assert.Equal("500", menu.money1.text);
         menu.OnClaimPrizeDailyRewards(3);
-        Assert.Equal((2, 500), (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney()));
+        Assert.Equal((2, 500), Purse);
     }
 
     [Fact]

@@ -6,8 +6,6 @@ using Xunit;
 
 public class ShopTests : Fresh
 {
-    static (int, int) Purse => (PlayerPrefManager.GetGold(), PlayerPrefManager.GetMoney());
-
     [Fact]
     public void GunShopOpensOnTheSavedGunAndBuysAnotherWithMoney()
     {
