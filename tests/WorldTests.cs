@@ -13,8 +13,10 @@ public class WorldTests : Fresh
     public void BossCutSceneWalksJumpsAndHandsTheCameraBack()
     {
         var boss = new GameObject("Boss");
+        boss.transform.position = new Vector3(0, 0, -1);
         var anim = boss.AddComponent<Animator>();
         var agent = boss.AddComponent<NavMeshAgent>();
+        agent.stoppingDistance = 0.5f;
         var camera = new GameObject("Camera").AddComponent<Camera>();
         var cut = Scenes.Build<DestroyMonsterCamera>(c =>
         {
@@ -25,10 +27,13 @@ public class WorldTests : Fresh
         Assert.False(camera.enabled || cut.disableObject.activeSelf);
         Assert.Equal(0f, cut.PlayerUi.alpha);
 
-        Engine.Run(0.6f);
+        Engine.Run(0.4f);
+        Assert.Equal(-1f, boss.transform.position.z);
+        Engine.Run(0.2f);
         Assert.True(anim.GetBool("IsWalk"));
         Engine.Run(1.2f);
         Assert.True(anim.GetBool("IsJump"));
+        Assert.InRange(boss.transform.position.z, 2.4f, 2.6f);
         Assert.NotNull(boss.GetComponent<Rigidbody>());
         Assert.Null(boss.GetComponent<NavMeshAgent>());
         Engine.Run(1);
@@ -63,18 +68,20 @@ public class WorldTests : Fresh
     {
         new GameObject("Target") { tag = "target" }.transform.position = new Vector3(0, 0, 3);
         var zombie = new GameObject("Zombie");
+        zombie.transform.position = new Vector3(0, 0, 6);
         var anim = zombie.AddComponent<Animator>();
-        zombie.AddComponent<NavMeshAgent>();
+        zombie.AddComponent<NavMeshAgent>().stoppingDistance = 0.2f;
         zombie.AddComponent<ZombieAI_Agent>();
 
         Engine.Run(1.9f);
         Assert.False(anim.GetBool("IsMove"));
+        Assert.Equal(6f, zombie.transform.position.z);
         Engine.Run(0.2f);
         Assert.True(anim.GetBool("IsMove"));
         Engine.Run(1.2f);
         Assert.True(anim.GetBool("IsAttack"));
         Assert.False(anim.GetBool("IsMove"));
-        Assert.Equal(3f, zombie.transform.position.z);
+        Assert.InRange(zombie.transform.position.z, 3.1f, 3.2f);
     }
 
     [Fact]
