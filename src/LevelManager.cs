@@ -154,13 +154,14 @@ public class LevelManager : MonoBehaviour
 		}
 		else
 		{
-			// In a session the level index comes from the saved current level of episode key "0",
-			// whatever episode is active.
-			activeLevel = PlayerPrefManager.GetCurrentLevel("0");
+			// In a session the level index comes from the saved current level of the active episode.
+			CurrentEpForNextlevel = PlayerPrefManager.GetEpisod();
+			activeLevel = PlayerPrefManager.GetCurrentLevel(CurrentEpForNextlevel.ToString());
 			Levels[activeLevel].LevelObject.SetActive(true);
 			Levels[activeLevel].Player.SetActive(true);
 			enableCrossHair = true;
 			Objectives = Levels[activeLevel].Objective;
+			LevelTime = Levels[activeLevel].LevelTime;
 		}		
 	}
 
@@ -424,8 +425,6 @@ public class LevelManager : MonoBehaviour
 		if (PlayerPrefManager.GetBgMusic () == 0) {
 			SFX_Elements.ButtonPress.Play();
 		}
-		// CurrentEpForNextlevel is never assigned here, so this compares the saved level of
-		// episode "0" against the level count.
 		if(PlayerPrefManager.GetCurrentLevel(CurrentEpForNextlevel.ToString()) < Levels.Length)
 		{
 			for (int i = 0; i < PlayerPrefManager.GetEpisodLength(); i++)

@@ -178,12 +178,22 @@ public class LevelTests : Fresh
     }
 
     [Fact]
-    public void NextLevelSavesTheNextLevelAndOpensTheLevelSelect()
+    public void InASessionTheEpisodesLevelRunsOnItsOwnTimeAndNextSavesItsNextLevel()
     {
+        GameManager.Instance.SessionStatus = 1;
         PlayerPrefManager.SetEpisodLength(2);
+        PlayerPrefManager.SetCurrentLevel(2, "0");
         PlayerPrefManager.SetEpisod(1);
-        var level = Play();
+        var level = Play(m => m.Levels[0] = new Level_Data
+        {
+            LevelObject = m.Levels[0].LevelObject, Player = m.Levels[0].Player, Objective = 1, isTimeBased = true, LevelTime = 20,
+        });
+        Engine.Run(1.02f);
+        Assert.True(level.Levels[0].LevelObject.activeSelf);
+        Assert.Equal("00:19", level.Game_Elements.Timer_txt.text);
 
+        level.Objectives = 0;
+        level.OnLevelCheck();
         level.NextLevelNew();
         Assert.Equal(1, PlayerPrefManager.GetCurrentLevel("1"));
         Assert.True(level.Game_Elements.LoadingScreen.activeSelf);
