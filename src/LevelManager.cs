@@ -312,8 +312,6 @@ public class LevelManager : MonoBehaviour
 				Levels[sessionLevel].Player.SetActive(false);
 				LevelEnd = true;
 				Game_Elements.LevelCompleteFirst.SetActive (true);
-				// This completion text uses activeLevel, while the branch above uses the episode's
-				// saved level; the two differ when the episode is not "0".
 				Game_Elements.LevelCompleteGoldText.GetComponent<Text> ().text = Levels[activeLevel].gold.ToString();
 				Game_Elements.LevelCompleteMoneyText.GetComponent<Text> ().text = PlayerPrefManager.GetEarnMoney ().ToString ();
 			}
