@@ -1,17 +1,23 @@
-// The start: it plays the Unity player's part. It gives the build order, builds the splash and the
-// main menu when they load, loads build scene 0 and runs frames. Each line on standard input is a
-// button press: a public method of MainMenu with an optional int argument, or ClaimPrize of
-// DailyRewards. After each press it runs a few seconds of game time and shows the menu. End of input
-// quits, which saves PlayerPrefs.
+// The start: it plays the Unity player's part. It gives the build order, builds each scene when it
+// loads, loads build scene 0 and runs frames. Each line on standard input is a button press,
+// `Method [arg]`: a public method of a script of the open scene, the screen's own script first. An int
+// argument is passed as an int, a GameObject one names an object of the scene, any other is passed as
+// a string. When no script has the method, `Name N` sets a public int field of the screen's script.
+// After each press it runs a few seconds of game time and shows the screen. End of input quits, which
+// saves PlayerPrefs.
 using System;
 using System.Linq;
 using System.Reflection;
-using NiobiumStudios;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static class Program
 {
+    static readonly Type[] ScreenScripts =
+        { typeof(MainMenu), typeof(LevelSelect), typeof(LevelManager), typeof(BusSelection), typeof(StoreManager), typeof(ShopManager), typeof(SquadSelection), typeof(TaptoPlayScript) };
+
     public static void Main()
     {
         Engine.BuildScenes = Scenes.BuildOrder;
@@ -39,31 +45,56 @@ public static class Program
         Application.Quit();
     }
 
+    static MonoBehaviour Screen() =>
+        Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => ScreenScripts.Contains(s.GetType()));
+
     static void Press(string[] words)
     {
-        if (MainMenu.instence == null) throw new InvalidOperationException("the main menu is not open");
-        if (words[0] == "ClaimPrize")
-        {
-            DailyRewardsCore<DailyRewards>.instance.ClaimPrize();
-            return;
-        }
-        var args = words.Skip(1).Select(w => (object)int.Parse(w)).ToArray();
-        var button = typeof(MainMenu).GetMethods().FirstOrDefault(m => m.Name == words[0]
-            && m.GetParameters().Length == args.Length && m.GetParameters().All(p => p.ParameterType == typeof(int)));
-        if (button == null) throw new MissingMethodException("MainMenu has no button " + string.Join(" ", words));
-        button.Invoke(MainMenu.instence, BindingFlags.DoNotWrapExceptions, null, args, null);
+        var screen = Screen();
+        var scripts = Object.FindObjectsOfType<MonoBehaviour>().OrderBy(s => s == screen ? 0 : 1);
+        foreach (var script in scripts)
+            foreach (var method in script.GetType().GetMethods().Where(m => m.Name == words[0] && m.DeclaringType.Namespace != "UnityEngine"))
+            {
+                var parameters = method.GetParameters();
+                if (parameters.Length != words.Length - 1) continue;
+                var args = parameters.Select((p, i) => Argument(words[i + 1], p.ParameterType)).ToArray();
+                if (args.Contains(null)) continue;
+                method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+                return;
+            }
+        var field = screen?.GetType().GetField(words[0]);
+        if (field == null || field.FieldType != typeof(int) || words.Length != 2)
+            throw new MissingMethodException("no script of the scene has " + string.Join(" ", words));
+        field.SetValue(screen, int.Parse(words[1]));
     }
 
+    static object Argument(string word, Type type)
+    {
+        if (type == typeof(int)) return int.TryParse(word, out int value) ? value : null;
+        if (type == typeof(GameObject))
+            return Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject)
+                .FirstOrDefault(g => string.Equals(g.name, word, StringComparison.OrdinalIgnoreCase));
+        return type == typeof(string) ? word : null;
+    }
+
+    // The screen's labels and open panels: the fields of the scripts on its object and of the classes
+    // they group them in, and the panels under its object.
     static void Show()
     {
-        var menu = MainMenu.instence;
         Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
-        if (menu == null) return;
-        Console.WriteLine($"gold: {menu.gold.text}  money: {menu.money.text}  (saved: {PlayerPrefManager.GetGold()} gold, {PlayerPrefManager.GetMoney()} money)");
-        var open = typeof(MainMenu).GetFields()
-            .Select(f => f.GetValue(menu) as GameObject)
-            .Where(g => g != null && g != menu.layout && g.activeSelf)
-            .Select(g => g.name);
-        Console.WriteLine("open: " + string.Join(", ", open));
+        Console.WriteLine($"saved: {PlayerPrefManager.GetGold()} gold, {PlayerPrefManager.GetMoney()} money");
+        var screen = Screen();
+        if (screen == null) return;
+        var values = Object.FindObjectsOfType<MonoBehaviour>().Where(s => s.gameObject == screen.gameObject)
+            .SelectMany(s => s.GetType().GetFields().Select(f => (f.Name, Value: f.GetValue(s))))
+            .Concat(Object.FindObjectsOfType<Transform>(true).Where(t => t.parent == screen.transform).Select(t => (Name: t.name, Value: (object)t.gameObject)))
+            .ToList();
+        foreach (var group in values.Where(v => v.Value != null && v.Value.GetType().IsDefined(typeof(SerializableAttribute), false)).ToArray())
+            values.AddRange(group.Value.GetType().GetFields().Select(f => (f.Name, Value: f.GetValue(group.Value))));
+        var labels = values.Select(v => (v.Name, Text: v.Value as Text ?? (v.Value as GameObject)?.GetComponent<Text>()))
+            .Where(l => l.Text != null && !string.IsNullOrEmpty(l.Text.text));
+        Console.WriteLine("labels: " + string.Join(", ", labels.Select(l => l.Name + " " + l.Text.text)));
+        var open = values.SelectMany(v => v.Value as GameObject[] ?? new[] { v.Value as GameObject }).Where(g => g != null && g.activeSelf && g.GetComponent<Text>() == null);
+        Console.WriteLine("open: " + string.Join(", ", open.Select(g => g.name)));
     }
 }

@@ -8,7 +8,7 @@ public class LevelSelectTests : Fresh
 {
     static LevelSelect Open()
     {
-        var select = Screens.LevelSelect();
+        var select = Scenes.LevelSelect();
         Engine.Frame(OneFrame);
         return select;
     }
@@ -48,7 +48,7 @@ public class LevelSelectTests : Fresh
     [Fact]
     public void WithLockingOffEveryLevelIsOpen()
     {
-        var select = Screens.LevelSelect();
+        var select = Scenes.LevelSelect();
         select.Locked = false;
         Engine.Frame(OneFrame);
 

@@ -9,7 +9,7 @@ public class LevelTests : Fresh
 {
     static LevelManager Play(Action<LevelManager> setup = null)
     {
-        var level = Screens.Level(setup);
+        var level = Scenes.Level(setup);
         Engine.Frame(OneFrame);
         return level;
     }
@@ -182,7 +182,7 @@ public class LevelTests : Fresh
     {
         GameManager.Instance.SessionStatus = 1;
         PlayerPrefManager.SetEpisodLength(2);
-        PlayerPrefManager.SetCurrentLevel(2, "0");
+        PlayerPrefManager.SetCurrentLevel(4, "0");
         PlayerPrefManager.SetEpisod(1);
         var level = Play(m => m.Levels[0] = new Level_Data
         {
@@ -205,7 +205,7 @@ public class LevelTests : Fresh
     public void RetryMainMenuAndTheLastLevelLeadWhereTheySay()
     {
         PlayerPrefManager.SetEpisodLength(1);
-        PlayerPrefManager.SetCurrentLevel(2, "0");
+        PlayerPrefManager.SetCurrentLevel(4, "0");
         foreach (var (press, scene) in new (Action<LevelManager>, string)[]
         {
             (l => l.NextLevelNew(), "2 - MainMenu"),

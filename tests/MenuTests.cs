@@ -155,10 +155,10 @@ public class MenuTests : Fresh
         MonoBehaviour script = screen switch
         {
             "menu" => Launch(),
-            "guns" => Screens.GunShop(),
-            "shop" => Screens.Shop(),
-            "levels" => Screens.LevelSelect(),
-            _ => Screens.Squad(),
+            "guns" => Scenes.GunShop(),
+            "shop" => Scenes.Shop(),
+            "levels" => Scenes.LevelSelect(),
+            _ => Scenes.Squad(),
         };
         var loading = script.GetType().GetFields().First(f => f.Name.StartsWith("Load", StringComparison.OrdinalIgnoreCase));
 
@@ -202,12 +202,12 @@ public class MenuTests : Fresh
         menu.EnableSound();
         Assert.Equal(0, PlayerPrefManager.GetBgMusic());
 
-        var levels = Screens.LevelSelect();
+        var levels = Scenes.LevelSelect();
         levels.DisableSound();
         Assert.Equal((1, 0f), (PlayerPrefManager.GetBgMusic(), AudioListener.volume));
         levels.EnableSound();
         Assert.Equal((0, 1f), (PlayerPrefManager.GetBgMusic(), AudioListener.volume));
-        var squad = Screens.Squad();
+        var squad = Scenes.Squad();
         squad.DisableSound();
         Assert.Equal(0f, AudioListener.volume);
         squad.EnableSound();
@@ -231,7 +231,7 @@ public class MenuTests : Fresh
         Scenes.Build<TransitionIn>();
         var click = Scenes.Build<ButtonClick>(b => b.gameObject.AddComponent<AudioSource>()).GetComponent<AudioSource>();
         var setting = Scenes.Build<Setting>(Scenes.Fill);
-        var panel = Screens.Inactive("Panel");
+        var panel = Scenes.Inactive("Panel");
 
         setting.Quality(2);
         Assert.Equal(2, QualitySettings.GetQualityLevel());
@@ -253,7 +253,7 @@ public class MenuTests : Fresh
     public void PanelsOpenAndCloseThroughTheTransitions()
     {
         var menu = Launch();
-        var panel = Screens.Inactive("Panel");
+        var panel = Scenes.Inactive("Panel");
         menu.Onpanal(panel);
         Engine.Run(0.5f);
         Assert.True(panel.activeSelf);
@@ -277,7 +277,7 @@ public class MenuTests : Fresh
         Engine.Run(0.2f);
         Assert.False(panel.activeSelf);
 
-        foreach (Action<GameObject> close in new Action<GameObject>[] { Screens.GunShop().closePanal, Screens.Shop().closePanal })
+        foreach (Action<GameObject> close in new Action<GameObject>[] { Scenes.GunShop().closePanal, Scenes.Shop().closePanal })
         {
             panel.SetActive(true);
             close(panel);

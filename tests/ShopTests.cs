@@ -11,7 +11,7 @@ public class ShopTests : Fresh
     {
         PlayerPrefManager.SetCurrentGun(1);
         PlayerPrefManager.SetMoney(5000);
-        var shop = Screens.GunShop();
+        var shop = Scenes.GunShop();
         Assert.True(shop.guns[1].m_Gun.activeSelf);
         Assert.Equal(("Purchased", "Rifle", 40f), (shop.price.text, shop.GunSpec.GunName.text, shop.GunSpec.Damage.value));
         Assert.False(shop.m_Lock.gameObject.activeSelf);
@@ -32,7 +32,7 @@ public class ShopTests : Fresh
     [Fact]
     public void GunShopWrapsBothWaysAndWithoutMoneyShowsThePrice()
     {
-        var shop = Screens.GunShop();
+        var shop = Scenes.GunShop();
         shop.LeftFun();
         Assert.Equal(2, BusSelection.CurrentGun);
         Assert.Equal(new[] { false, false, true }, shop.guns.Select(g => g.m_Gun.activeSelf));
@@ -50,10 +50,9 @@ public class ShopTests : Fresh
     [Fact]
     public void SquadShowsTheCompanionsLockTurnsTheStandAndSelectsOnlyAnOwnedOne()
     {
-        Engine.BuildScenes = Scenes.BuildOrder.Append("9 - Convoy").ToArray();
         SceneManager.LoadScene("8 - SquadSelection");
         Engine.Frame(OneFrame);
-        var squad = Screens.Squad();
+        var squad = Scenes.Squad();
         Assert.Equal("1000", squad.price.text);
         Assert.True(squad.lockImage.activeSelf && squad.buyButton.activeSelf);
 
@@ -76,14 +75,14 @@ public class ShopTests : Fresh
         PlayerPrefs.SetInt("Companion3", 1);
         squad.SelectVehicle();
         Engine.Frame(OneFrame);
-        Assert.Equal("9 - Convoy", SceneManager.GetActiveScene().name);
+        Assert.Equal("Level 0", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
     public void ShopTradesFiftyGoldForFifteenThousandMoney()
     {
         PlayerPrefManager.SetGold(60);
-        var shop = Screens.Shop();
+        var shop = Scenes.Shop();
         Engine.Frame(OneFrame);
         Assert.Equal("60", shop.gold.text);
 
@@ -96,7 +95,7 @@ public class ShopTests : Fresh
     public void ShopBundlesAndTheInsufficientGoldDialog()
     {
         PlayerPrefManager.SetGold(450);
-        var shop = Screens.Shop();
+        var shop = Scenes.Shop();
         Engine.Frame(OneFrame);
         shop.BuyMoney(150);
         shop.BuyMoney(300);
@@ -114,31 +113,13 @@ public class ShopTests : Fresh
         Assert.Equal((500, 135000), Purse);
     }
 
-    static Button ItemButton()
-    {
-        var button = new GameObject("Item").AddComponent<Button>();
-        foreach (var part in new[] { "Name", "Price" }) new GameObject(part).AddComponent<Text>().transform.SetParent(button.transform);
-        new GameObject("Icon").AddComponent<Image>().transform.SetParent(button.transform);
-        return button;
-    }
-
     static string Part(Button button, string part) => button.transform.Find(part).GetComponent<Text>().text;
 
     [Fact]
     public void StoreLabelsItsButtonsAndSellsItemsForGoldUpToTheBalance()
     {
         PlayerPrefManager.SetGold(30);
-        var store = Scenes.Build<StoreManager>(s =>
-        {
-            Scenes.Fill(s);
-            s.VirtualItems = new[]
-            {
-                new VirtualItem { Name = "Ammo", ItemID = 1, Price = 20, Icon = new Sprite(), ItemButton = ItemButton() },
-                new VirtualItem { Name = "Armour", ItemID = 2, Price = 10, ItemButton = ItemButton() },
-            };
-            s.CurrencyItems = new[] { new CurrencyItem { Name = "Gold pack", ItemID = 1, Price = "$0.99", ItemButton = ItemButton() } };
-            s.MessageDialogue = new[] { Screens.Inactive("Bought"), Screens.Inactive("NotEnough") };
-        });
+        var store = Scenes.Store();
         Engine.Frame(OneFrame);
         var ammo = store.VirtualItems[0].ItemButton;
         Assert.Equal(("Ammo", "20", "$0.99", "30"), (Part(ammo, "Name"), Part(ammo, "Price"), Part(store.CurrencyItems[0].ItemButton, "Price"), store.Coins.text));

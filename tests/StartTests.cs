@@ -72,6 +72,27 @@ public class StartTests : Fresh
     }
 
     [Fact]
+    public void TheStartPlaysALevelFromTheLevelSelectAndBanksItsRewardInTheMenu()
+    {
+        Launch().Episod(0);
+        Engine.Frame(OneFrame);
+        var select = Object.FindObjectsOfType<LevelSelect>().Single();
+        select.OnlevelClick(0);
+        select.PlayLevel();
+        Engine.Frame(OneFrame);
+        Assert.Equal("Level 0", SceneManager.GetActiveScene().name);
+
+        var level = Object.FindObjectsOfType<LevelManager>().Single();
+        Engine.Frame(OneFrame);
+        level.Objectives = 0;
+        level.OnLevelCheck();
+        Engine.Run(3.1f);
+        level.LevelCompleteMianMenu();
+        Engine.Run(0.1f);
+        Assert.Equal(("1", "100"), (MainMenu.instence.gold.text, MainMenu.instence.money.text));
+    }
+
+    [Fact]
     public void LinksOpenTheirUrlsAndExitQuitsSavingProgress()
     {
         var splash = Scenes.Splash();
@@ -91,11 +112,11 @@ public class StartTests : Fresh
             menu.MoreFunBtn();
             menu.RateUsBtn();
             dialog.OnAdsButtonClick();
-            var levels = Screens.LevelSelect();
+            var levels = Scenes.LevelSelect();
             levels.PrivacyPolicyBtn();
             levels.GameQuit();
-            Screens.GunShop().PrivacyPolicyBtn();
-            Screens.Shop().PrivacyPolicyBtn();
+            Scenes.GunShop().PrivacyPolicyBtn();
+            Scenes.Shop().PrivacyPolicyBtn();
             menu.Exit();
         });
 

@@ -107,7 +107,7 @@ public class WorldTests : Fresh
         var deaths = new HashSet<int>();
         for (int i = 0; i < 60; i++)
         {
-            var dead = Screens.Inactive("Dead");
+            var dead = Scenes.Inactive("Dead");
             var deadAnim = dead.AddComponent<Animator>();
             dead.AddComponent<TargetDeath>();
             dead.SetActive(true);
