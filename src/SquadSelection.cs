@@ -122,6 +122,17 @@ public class SquadSelection : MonoBehaviour
     }
 	public void BuyButton()
 	{
+		if (PlayerPrefManager.GetMoney () >= prices [companionNo-1] && PlayerPrefs.GetInt ("Companion" + companionNo) == 0)
+		{
+			PlayerPrefManager.SetMoney (PlayerPrefManager.GetMoney () - prices [companionNo-1]);
+			PlayerPrefs.SetInt ("Companion" + companionNo, 1);
+			money.text = PlayerPrefManager.GetMoney ().ToString ();
+			SetLock ();
+		}
+		else
+		{
+			NoInterComPanal.SetActive (true);
+		}
 	}
 	void disabletext()
 	{

@@ -48,7 +48,7 @@ public class ShopTests : Fresh
     }
 
     [Fact]
-    public void SquadShowsTheCompanionsLockTurnsTheStandAndSelectsOnlyAnOwnedOne()
+    public void SquadShowsTheCompanionsLockTurnsTheStandHiresWithMoneyAndSelectsOnlyAnOwnedOne()
     {
         SceneManager.LoadScene("8 - SquadSelection");
         Engine.Frame(OneFrame);
@@ -69,10 +69,18 @@ public class ShopTests : Fresh
         squad.LeftFun();
         squad.LeftFun();
         Assert.Equal("3000", squad.price.text);
+        PlayerPrefManager.SetMoney(2999);
+        squad.BuyButton();
+        Assert.True(squad.NoInterComPanal.activeSelf);
+        Assert.Equal(2999, PlayerPrefManager.GetMoney());
+        Assert.True(squad.lockImage.activeSelf);
         squad.SelectVehicle();
         Engine.Frame(OneFrame);
         Assert.Equal("8 - SquadSelection", SceneManager.GetActiveScene().name);
-        PlayerPrefs.SetInt("Companion3", 1);
+        PlayerPrefManager.SetMoney(3500);
+        squad.BuyButton();
+        Assert.Equal((500, "500", "Owned"), (PlayerPrefManager.GetMoney(), squad.money.text, squad.price.text));
+        Assert.False(squad.lockImage.activeSelf || squad.buyButton.activeSelf);
         squad.SelectVehicle();
         Engine.Frame(OneFrame);
         Assert.Equal("Level 0", SceneManager.GetActiveScene().name);
