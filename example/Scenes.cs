@@ -100,6 +100,10 @@ public static class Scenes
             s.Locked = true;
             s.objectivePanal.rank = Objects("Rank", 3).Select(r => r.AddComponent<Image>()).ToArray();
             s.episods = new[] { Episode(), Episode() };
+            // The level panel sits on a screen canvas, whose centre is the screen's.
+            var canvas = new GameObject("Canvas");
+            canvas.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+            s.levelPanal.SetParent(canvas.transform);
         });
     }
 

@@ -137,9 +137,8 @@ public class BusSelection : MonoBehaviour
     {
         if (PlayerPrefManager.GetGunsLock(CurrentGun.ToString()) == 1)
         {
-            // Selecting reloads the saved gun into CurrentGun, so the browsed gun is replaced by
-            // the equipped one.
-            CurrentGun = PlayerPrefManager.GetCurrentGun();
+            // Selecting an owned gun saves it as the equipped one.
+            PlayerPrefManager.SetCurrentGun(CurrentGun);
             price.text = "EQUIPIED";
         }
     }
@@ -187,7 +186,7 @@ public class BusSelection : MonoBehaviour
 
     public void GunClick(int val)
     {
-        // Unlike the arrow buttons, a click does not hand the new gun to the rotator.
+        // Like the arrow buttons, a click hands the new gun to the rotator.
         IconSize();
         activeObjectIdx = val;
         CurrentGun = val;
@@ -197,6 +196,7 @@ public class BusSelection : MonoBehaviour
         {
             guns[i].m_Gun.SetActive(false);
         }
+        GunRedrer.GetComponent<RotateObject>().SetWhatToRotate(guns[CurrentGun].m_Gun.transform);
         guns[activeObjectIdx].m_Gun.SetActive(true);
     }
 

@@ -235,9 +235,9 @@ public class LevelManager : MonoBehaviour
 		// DisableHeadShot.
 		CancelInvoke ();
         CoundDownSFX.GetComponent<AudioSource>().Stop();
-		// ZoomButton toggles the scope, so this call closes it only when it is open and opens it
-		// otherwise.
-		ZoomButton();
+		// ZoomButton toggles the scope, so it is called only to close an open scope.
+		if (ZoomButtonCheck)
+			ZoomButton();
 
 		if (GameManager.Instance.GameStatus == "Loose") {
 				LevelEnd = true;
@@ -559,8 +559,9 @@ public class LevelManager : MonoBehaviour
 		}
 		HeadShootImage.SetActive (true);
 		rewardedImage.SetActive(true);
-		// Each head shot queues its own hide call, so an earlier call can hide the images before
-		// 1.5 seconds have passed since the latest shot.
+		// A new head shot replaces the pending hide call, so the images stay 1.5 seconds after the
+		// latest shot.
+		CancelInvoke("DisableHeadShot");
 		Invoke("DisableHeadShot", 1.5f);
 	}
 	public void DisableHeadShot()

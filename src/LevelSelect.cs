@@ -62,7 +62,7 @@ public class LevelSelect : MonoBehaviour
         Time.timeScale = 1;
         // The panel's starting x. LevelStatus later shifts it left by one step per completed
         // level.
-        TempPlace = levelPanal.transform.position.x;
+        TempPlace = levelPanal.anchoredPosition.x;
         FillImage.value = 0;
         // The episode count and each episode's level count are saved on every start. Other screens
         // can then read them without this scene.
@@ -177,17 +177,17 @@ public class LevelSelect : MonoBehaviour
 
     }
     /// <summary>
-    /// Every slot whose type is Gold or Money is checked against the same threshold. So one call
-    /// can colour several slots and pay several times: +1 gold or +500 money per slot. A higher
-    /// slot also ticks the slots below it.
+    /// boldImageCounter is the granted slot's threshold, so only that slot is coloured and paid:
+    /// +1 gold or +500 money. A higher slot also ticks the slots below it.
     /// </summary>
     private void SetBoldRewardImages(int Ep, int boldImageCounter)
     {
         int skullCount = PlayerPrefManager.GetSkullCounting(Ep.ToString());
+        int levelCount = episods[Ep].levels.Length;
         if (episods[Ep].FirstReward == RewardType.Gold)
         {
 
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - (levelCount - 2))
             {
                 FirstReward.AchiverPoint.sprite = GoldColor;
                 FirstReward.Check.gameObject.SetActive(true);
@@ -199,7 +199,7 @@ public class LevelSelect : MonoBehaviour
         else if (episods[Ep].FirstReward == RewardType.Money)
         {
 
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - (levelCount - 2))
             {
                 FirstReward.AchiverPoint.sprite = MoneyColor;
                 FirstReward.Check.gameObject.SetActive(true);
@@ -208,7 +208,7 @@ public class LevelSelect : MonoBehaviour
         }
         if (episods[Ep].SecondReward == RewardType.Gold)
         {
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - (levelCount - 1))
             {
                 FirstReward.Check.gameObject.SetActive(true);
                 SecondReward.AchiverPoint.sprite = GoldColor;
@@ -218,7 +218,7 @@ public class LevelSelect : MonoBehaviour
         }
         else if (episods[Ep].SecondReward == RewardType.Money)
         {
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - (levelCount - 1))
             {
                 FirstReward.Check.gameObject.SetActive(true);
                 SecondReward.AchiverPoint.sprite = MoneyColor;
@@ -228,7 +228,7 @@ public class LevelSelect : MonoBehaviour
         }
         if (episods[Ep].ThirdReward == RewardType.Gold)
         {
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - levelCount)
             {
                 FirstReward.Check.gameObject.SetActive(true);
                 SecondReward.Check.gameObject.SetActive(true);
@@ -239,7 +239,7 @@ public class LevelSelect : MonoBehaviour
         }
         else if (episods[Ep].ThirdReward == RewardType.Money)
         {
-            if (skullCount >= boldImageCounter)
+            if (skullCount >= boldImageCounter && boldImageCounter == levelCount * 3 - levelCount)
             {
                 FirstReward.Check.gameObject.SetActive(true);
                 SecondReward.Check.gameObject.SetActive(true);

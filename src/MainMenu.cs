@@ -74,8 +74,7 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Daily prizes under 10 are added as gold and prizes over 10 as money. A prize of exactly 10
-    /// matches neither branch, so nothing is added.
+    /// Daily prizes under 10 are added as gold and prizes of 10 or more as money.
     /// </summary>
     public void OnClaimPrizeDailyRewards(int day)
     {
@@ -87,7 +86,7 @@ public class MainMenu : MonoBehaviour
             setPriceAndGoldForDailyReward();
             DailyRewad.isRewarBoxActive = true;
         }
-        else if (reward.reward > 10)
+        else if (reward.reward >= 10)
         {
             PlayerPrefManager.SetMoney(PlayerPrefManager.GetMoney() + reward.reward);
             setPriceAndGoldForDailyReward();

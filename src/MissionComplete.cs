@@ -122,7 +122,7 @@ public class MissionComplete : MonoBehaviour
     public void DisplayGold()
     {
         GoldText.SetActive(true);
-        // If EarnGold is zero or less, the count never reaches it, so money never starts counting.
+        // If EarnGold is zero or less, money starts counting on the first call.
         if (GoldCounter < EarnGold)
         {
             GoldCounter += 1;
@@ -151,6 +151,11 @@ public class MissionComplete : MonoBehaviour
         else
         {
             EnableGold = false;
+            if (!LastBeepoGold)
+            {
+                LastBeepoGold = true;
+                InvokeRepeating("DisplayMoney", 1, counterTimeDealayForMoney);
+            }
         }
     }
     public void DisplayMoney()
@@ -158,7 +163,7 @@ public class MissionComplete : MonoBehaviour
         MoneyText.SetActive(true);
         if (MoneyCounter < EarnMoney)
         {
-            MoneyCounter += 5;
+            MoneyCounter = Mathf.Min(MoneyCounter + 5, EarnMoney);
             MoneyText.GetComponent<TextMesh>().text = MoneyCounter.ToString();
 
             // The counter starts at 0 and grows by 5 each tick, so the click sounds on the 7th
@@ -174,8 +179,8 @@ public class MissionComplete : MonoBehaviour
             }
             timeToPlayCounterSound += 5;
         }
-        // This needs an exact match, so the closing beep only sounds when EarnMoney is a multiple
-        // of 5. For example, 100 takes 20 ticks.
+        // The last tick stops at EarnMoney, so the closing beep sounds for any amount. For example,
+        // 100 takes 20 ticks.
         if (MoneyCounter == EarnMoney && !LastBeepMoney)
         {
             Invoke("playLastBeep", .2f);

@@ -6,7 +6,7 @@ public class MoveLeftToRight : MonoBehaviour
 
     public void MoveObject(float Distence)
     {
-        // A positive Distence moves the object left, and y and z go to 0 over 2 seconds.
-        iTween.MoveTo(gameObject, new Vector3(gameObject.transform.localPosition.x - Distence, 0, 0), 2f);
+        // A positive Distence moves the object left, and local y and z go to 0 over 2 seconds.
+        iTween.MoveTo(gameObject, iTween.Hash("x", gameObject.transform.localPosition.x - Distence, "y", 0, "z", 0, "islocal", true, "time", 2f));
     }
 }

@@ -56,16 +56,16 @@ public class LevelSelectTests : Fresh
     }
 
     [Fact]
-    public void EnoughSkullsGrantTheirSlotOnceWithEveryColouredSlotPaying()
+    public void EnoughSkullsGrantTheirSlotOnceAndPayOnlyThatSlot()
     {
         PlayerPrefManager.SetSkullCounting(8, "0");
         var select = Open();
 
         Assert.Equal("001", SkullFlags);
         Assert.True(select.ThirdReward.Check.gameObject.activeSelf);
-        Assert.Equal((2, 500), Purse);
+        Assert.Equal((1, 0), Purse);
         Open();
-        Assert.Equal((2, 500), Purse);
+        Assert.Equal((1, 0), Purse);
     }
 
     [Fact]
@@ -74,7 +74,7 @@ public class LevelSelectTests : Fresh
         PlayerPrefManager.SetSkullCounting(9, "0");
 
         Assert.Equal(new[] { "010", "011", "011" }, Enumerable.Range(0, 3).Select(_ => { Open(); return SkullFlags; }));
-        Assert.Equal((4, 1000), Purse);
+        Assert.Equal((1, 500), Purse);
     }
 
     [Fact]

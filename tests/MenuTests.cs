@@ -107,7 +107,7 @@ public class MenuTests : Fresh
     }
 
     [Fact]
-    public void DailyPrizeOverTenIsMoneyTenIsNothingAndOnlyOneClaimADay()
+    public void DailyPrizeOfTenOrMoreIsMoneyAndOnlyOneClaimADay()
     {
         var menu = Launch();
         var rewards = DailyRewardsCore<DailyRewards>.instance;
@@ -118,7 +118,7 @@ public class MenuTests : Fresh
         menu.OnClaimPrizeDailyRewards(2);
         Assert.Equal("500", menu.money1.text);
         menu.OnClaimPrizeDailyRewards(3);
-        Assert.Equal((2, 500), Purse);
+        Assert.Equal((2, 510), Purse);
     }
 
     [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 public class ShopTests : Fresh
 {
     [Fact]
-    public void GunShopOpensOnTheSavedGunAndBuysAnotherWithMoney()
+    public void GunShopOpensOnTheSavedGunBuysAnotherWithMoneyAndEquipsTheBrowsedOne()
     {
         PlayerPrefManager.SetCurrentGun(1);
         PlayerPrefManager.SetMoney(5000);
@@ -25,8 +25,9 @@ public class ShopTests : Fresh
         shop.BuyButton();
         Assert.Equal((1000, 1, 2), (PlayerPrefManager.GetMoney(), PlayerPrefManager.GetGunsLock("2"), PlayerPrefManager.GetCurrentGun()));
         Assert.Equal(("Purchased", "1000"), (shop.price.text, shop.money.text));
+        shop.LeftFun();
         shop.SelectGun();
-        Assert.Equal("EQUIPIED", shop.price.text);
+        Assert.Equal((1, 1, "EQUIPIED"), (PlayerPrefManager.GetCurrentGun(), BusSelection.CurrentGun, shop.price.text));
     }
 
     [Fact]

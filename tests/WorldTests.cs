@@ -85,7 +85,7 @@ public class WorldTests : Fresh
     }
 
     [Fact]
-    public void AttackerStopsOnADeadTargetAndTheDeadPickOneOfTheFirstSixDeaths()
+    public void AttackerStopsOnADeadTargetAndTheDeadPickAnyOfTheSevenDeaths()
     {
         var anim = new GameObject("Zombie").AddComponent<Animator>();
         anim.SetBool("IsAttack", true);
@@ -105,7 +105,7 @@ public class WorldTests : Fresh
         Assert.False(anim.GetBool("IsAttack"));
 
         var deaths = new HashSet<int>();
-        for (int i = 0; i < 60; i++)
+        for (int i = 0; i < 200; i++)
         {
             var dead = Scenes.Inactive("Dead");
             var deadAnim = dead.AddComponent<Animator>();
@@ -113,8 +113,7 @@ public class WorldTests : Fresh
             dead.SetActive(true);
             deaths.Add(Enumerable.Range(1, 7).Single(n => deadAnim.GetBool("Death" + n)));
         }
-        Assert.Subset(new HashSet<int> { 1, 2, 3, 4, 5, 6 }, deaths);
-        Assert.True(deaths.Count > 1);
+        Assert.Equal(7, deaths.Count);
     }
 
     [Fact]

@@ -62,6 +62,7 @@ namespace UnityEngine
         public static float Sin(float f) => MathF.Sin(f);
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
+        public static int Min(int a, int b) => Math.Min(a, b);
     }
 
     public static class Random

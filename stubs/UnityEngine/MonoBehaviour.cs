@@ -36,6 +36,8 @@ namespace UnityEngine
 
         public void CancelInvoke() => invokes.Clear();
 
+        public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
+
         // Runs the routine up to its first yield at once, as Unity does.
         public void StartCoroutine(IEnumerator routine)
         {
